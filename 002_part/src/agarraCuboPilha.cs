@@ -71,11 +71,11 @@ public class agarraCuboPilha : MonoBehaviour {
 			{
 				string numFase = Application.loadedLevelName;
 				// Same four-character prefix rule as the scene names elsewhere; "fase01" leads to
-				// "fase2".
+				// "fase02".
 				int idFase = int.Parse(numFase.Substring(4)); 
 				player.GetComponent<controlePersonagem>().idFase = idFase+1;
 				player.GetComponent<controlePersonagem>().fimFase = true;
-				Application.LoadLevel("fase"+player.GetComponent<controlePersonagem>().idFase);
+				Application.LoadLevel("fase"+player.GetComponent<controlePersonagem>().idFase.ToString("00"));
 				carregandoFase = true; 
 			}
 		}

@@ -226,9 +226,9 @@ private quadroTempo scriptQuadroTempo;
 			GUI.TextArea(new Rect(Screen.width/2 -90,Screen.height/2 + 20 , 90, 20), "GAME OVER");
 			if (GUI.Button(new Rect(Screen.width/2 -90, Screen.height/2 +50, 90, 20), "REINICIAR"))
 			{
-				// idFase is 1 unless set on arrival, so a restart reloads "fase1", not the current
+				// idFase is 1 unless set on arrival, so a restart loads "fase01", not the current
 				// scene.
-				Application.LoadLevel("fase"+idFase);
+				Application.LoadLevel("fase"+idFase.ToString("00"));
 			}
 		}
 		
