@@ -168,9 +168,7 @@ private quadroTempo scriptQuadroTempo;
 		// Recompensa o jogador com 100 pontos por bloco encaixado no nível de cima
 		if(numCubosBase != scriptBlocosEmpilhamento.countCubosBase) 
 		{
-			// Adds 100 times the total count, not per new cube: the 1st cube gives 100, the 2nd
-			// 200, so four cubes give 1000 in all.
-			pontuacao = pontuacao + (scriptBlocosEmpilhamento.countCubosBase)*100;
+			pontuacao = pontuacao + (scriptBlocosEmpilhamento.countCubosBase - numCubosBase)*100;
 			numCubosBase = scriptBlocosEmpilhamento.countCubosBase;
 		}
 	} 
