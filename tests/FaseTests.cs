@@ -165,6 +165,15 @@ public class FaseTests {
 		Motor.eixos["Mouse Y"] = 0.7f;
 		Jogo.roda(3);
 		Assert.InRange(jogador.eulerAngles.x, 299.29f, 301.01f);
+
+		// At 1 a frame the pitch lands on 60 itself, and the mouse still turns it back.
+		abreFase("fase01");
+		jogador = Jogo.objeto("Player").transform;
+		Motor.eixos["Mouse Y"] = -1;
+		Jogo.roda(1);
+		Motor.eixos["Mouse Y"] = 1;
+		Jogo.roda(0.5f);
+		Assert.InRange(jogador.eulerAngles.x, 29.99f, 30.01f);
 	}
 
 	[Fact]

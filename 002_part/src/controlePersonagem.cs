@@ -65,13 +65,13 @@ private quadroTempo scriptQuadroTempo;
 		}
 		else 
 		{
-			if(anguloCamera.x < -60)
+			if(anguloCamera.x <= -60)
 			{ 
 			 anguloCamera.x = -59;
 			}
 			else
 			{
-			 if (anguloCamera.x > 60)
+			 if (anguloCamera.x >= 60)
 			 { 
 			  anguloCamera.x = 59;
 			 }
