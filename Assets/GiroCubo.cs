@@ -11,9 +11,9 @@ public class GiroCubo : MonoBehaviour {
 		// Ten degrees per second, frame-rate independent: at 60 fps each frame adds about 0.17
 		// degrees.
 		var rotacaoEixoY = transform.eulerAngles.y + 10 * Time.deltaTime;
-		var size = transform.eulerAngles;
-		size.y = rotacaoEixoY;
-		this.transform.eulerAngles = size;
+		var angulos = transform.eulerAngles;
+		angulos.y = rotacaoEixoY;
+		this.transform.eulerAngles = angulos;
 	}
 	
 	// Use this for initialization

@@ -10,9 +10,9 @@ public class GiroCubo1 : MonoBehaviour {
 	public virtual void  giroInfinito (){
 		// Seven degrees per second, the slowest cube: a full turn takes about 51 seconds.
 		var rotacaoEixoY = transform.eulerAngles.y + 7 * Time.deltaTime;		//alterar a velocidade aqui é mais garantido
-		var size = transform.eulerAngles;
-		size.y = rotacaoEixoY;
-		this.transform.eulerAngles = size;
+		var angulos = transform.eulerAngles;
+		angulos.y = rotacaoEixoY;
+		this.transform.eulerAngles = angulos;
 	}
 	
 	// Use this for initialization

@@ -10,9 +10,9 @@ public class GiroCubo2 : MonoBehaviour {
 	public virtual void  giroInfinito (){
 		// Thirteen degrees per second, the fastest cube: a full turn takes about 28 seconds.
 		var rotacaoEixoY = transform.eulerAngles.y + 13 * Time.deltaTime;
-		var size = transform.eulerAngles;
-		size.y = rotacaoEixoY;
-		this.transform.eulerAngles = size;
+		var angulos = transform.eulerAngles;
+		angulos.y = rotacaoEixoY;
+		this.transform.eulerAngles = angulos;
 	}
 	
 	// Use this for initialization

@@ -69,10 +69,10 @@ public class agarraCuboPilha : MonoBehaviour {
 			// changes.
 			if(!carregandoFase && nomeCuboColisao == "degrau")
 			{
-				string numFase = Application.loadedLevelName;
+				string nomeFase = Application.loadedLevelName;
 				// Same four-character prefix rule as the scene names elsewhere; "fase01" leads to
 				// "fase02".
-				int idFase = int.Parse(numFase.Substring(4)); 
+				int idFase = int.Parse(nomeFase.Substring(4)); 
 				player.GetComponent<controlePersonagem>().idFase = idFase+1;
 				player.GetComponent<controlePersonagem>().fimFase = true;
 				Application.LoadLevel("fase"+player.GetComponent<controlePersonagem>().idFase.ToString("00"));

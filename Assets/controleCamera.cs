@@ -17,15 +17,15 @@ public partial class controleCamera : MonoBehaviour {
 		var rotacaoEixoY = transform.eulerAngles.y + Input.GetAxis("Mouse X") * velocidadeRotacao * Time.deltaTime;
 		// eulerAngles returns a copy, so the changed vector must be assigned back; y is written
 		// before x is read, so x sees the new yaw.
-		var size = transform.eulerAngles;
-		size.y = rotacaoEixoY;
-		this.transform.eulerAngles = size;
+		var angulosY = transform.eulerAngles;
+		angulosY.y = rotacaoEixoY;
+		this.transform.eulerAngles = angulosY;
 		
 		//Mouse Y define a rotacionamento vertical da câmera e por isso altera o eixo x
 		var rotacaoEixoX = transform.eulerAngles.x + Input.GetAxis("Mouse Y") * velocidadeRotacao * Time.deltaTime;
-		var size2 = transform.eulerAngles;
-		size2.x = rotacaoEixoX;
-		this.transform.eulerAngles = size2;
+		var angulosX = transform.eulerAngles;
+		angulosX.x = rotacaoEixoX;
+		this.transform.eulerAngles = angulosX;
 	}
 	
 	public virtual void  entraNovoJogo (){

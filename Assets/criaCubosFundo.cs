@@ -41,7 +41,7 @@ public class criaCubosFundo : MonoBehaviour {
 	  int indice = 0;
 	  posTela.x = -100;
 	  posTela.y = -5;
-	  float xTempInicial = posTela.z;
+	  float zInicial = posTela.z;
    
 	for(int i=0; i<alturaTela; i++) {
 			
@@ -56,7 +56,7 @@ public class criaCubosFundo : MonoBehaviour {
 	   gerarCorCuboRandomica();
 	   cubos[indice].renderer.material.color = corCubo;
 	   posTela.x = posTela.x + 1;
-	   posTela.z = xTempInicial;
+	   posTela.z = zInicial;
 	  }
 		 
 	 posTela.x = -100;
