@@ -7,7 +7,7 @@ public GameObject objLanterna;
 	void Start () { 
 	 luzLanterna = GameObject.Find("luzLanterna");
 	 objLanterna = GameObject.Find("Lanterna");
-	 // Must run after the Find on line 953, because Find skips inactive objects.
+	 // Must run after the Find above, because Find skips inactive objects.
 	 objLanterna.SetActive(false);
 	}
 	
