@@ -65,7 +65,6 @@ public class CriadorSala : MonoBehaviour {
 	{
 		GameObject[] cubos = new GameObject[lCubos*cCubos];
 		int indice = 0;
-		float xTempInicial = posInicial.z;
 	    
 		for(int i=0; i<cCubos; i++) {
 			
@@ -92,7 +91,6 @@ public class CriadorSala : MonoBehaviour {
 	{
  GameObject[] cubos = new GameObject[lCubos*cCubos];
     int indice = 0;
-    float xTempInicial = posInicial.x;
     
 	for(int i=0; i<cCubos; i++) {
 	

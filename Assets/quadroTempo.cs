@@ -58,8 +58,8 @@ public float fatorTempo;
 	{ 
 		if(tempoFase >= 0)
 		{
-			tempoFase = tempoFase - UnityEngine.Time.deltaTime;
-			countTempoDesativacao = countTempoDesativacao + UnityEngine.Time.deltaTime;
+			tempoFase = tempoFase - Time.deltaTime;
+			countTempoDesativacao = countTempoDesativacao + Time.deltaTime;
 	 	}  
 		// Truncating both sides makes this true for a whole second, and on the very first frame
 		// when both are 0.

@@ -19,10 +19,8 @@ public class verificaMagnetismo : MonoBehaviour {
 			Debug.Log("Eita perto");
 			transform.position = new Vector3(posXBase, 2, posZBase);
 			scriptBlocosEmpilhamento.countCubosBase ++;
-			float aux = scriptBlocosEmpilhamento.countCubosBase;
-
 			// Stack height is two units per block, so the third counted block asks for Y 6.
-			posYBase = 2 * aux;
+			posYBase = 2 * scriptBlocosEmpilhamento.countCubosBase;
 			scriptBlocosEmpilhamento.criaCuboNaBase(posYBase, renderer.material.color);
 			// The loose block is removed; the stacker's new block takes its place.
 			Destroy(transform.gameObject);
