@@ -83,7 +83,7 @@ public class FaseTests {
 		Assert.Contains(longe, Motor.objetos);
 		Assert.Equal(antes + 1, blocos.countCubosBase);
 
-		levaABase(0, 2);
+		levaABase(0, 1.9f);
 		Motor.rodaQuadro(Jogo.quadro);
 		Assert.Equal(2 * (antes + 2), Jogo.todos("cuboEscada").Last().transform.position.y);
 	}
